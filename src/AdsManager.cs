@@ -24,13 +24,11 @@ public class AdsManager : MonoBehaviour
 
 	private void Start()
 	{  
-		// Assigned before the duplicate check, so a duplicate being destroyed still overwrites
-		// adMob with its own component.
-		adMob = GetComponent<AdMob>();
 		// First instance survives scene loads and initialises Unity Ads once; later copies destroy
 		// themselves.
 		if (instance == null) {
 			instance = this;
+			adMob = GetComponent<AdMob>();
 			DontDestroyOnLoad(gameObject);
 			Advertisement.Initialize (unityAdID, false);
 		} else {

@@ -60,6 +60,7 @@ public class balltutorial : MonoBehaviour
         ballcount.text = counter.ToString();
         // First bowl after 3 s, then every 1.3 s. The ball itself appears a further 1.3 s later.
         InvokeRepeating("instantball", 3f, 1.3f);
+        Invoke("enableSwing", 1f);
         InvokeRepeating("randvoice", 5f, 6f);
 
     }
@@ -237,7 +238,7 @@ public class balltutorial : MonoBehaviour
         thumb2.gameObject.SetActive(true);
         thumb3.gameObject.SetActive(false);
 
-        // The count text refreshes here, but counter is not decremented on this path.
+        counter--;
         ballcount.text = counter.ToString();
         if (counter == noofballs)
         {
