@@ -242,9 +242,9 @@ public class ballspeed : MonoBehaviour {
             case 2:
                 {
                     speedl1 = 2000;
-                    speedl2 = 446;
+                    speedl2 = 466;
                     speedr1 = 2000;
-                    speedr2 = -446;
+                    speedr2 = -466;
                     speedm1 = 2000;
                     break;
                 }

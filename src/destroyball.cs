@@ -35,8 +35,9 @@ public class destroyball : MonoBehaviour {
         // The target is checked on every collision, not only on ball hits.
         if (value >= targert)
         {
-            // Stores the next scene index as the highest unlocked level.
-            PlayerPrefs.SetInt("levelLock", Application.loadedLevel + 1);
+            // Raises the highest unlocked level to the next scene index; a replayed level lowers nothing.
+            if (PlayerPrefs.GetInt("levelLock") < Application.loadedLevel + 1)
+                PlayerPrefs.SetInt("levelLock", Application.loadedLevel + 1);
             Time.timeScale = 0;
             youwin.gameObject.SetActive(true);
             winbatsman.SetActive(true);

@@ -197,10 +197,12 @@ public class GameTests
     }
 
     [Theory]
-    [InlineData(1)]
-    [InlineData(4)]
-    public void HitsScoreRunsUpToTheWin(int level)
+    [InlineData(1, 0, 2)]
+    [InlineData(4, 0, 5)]
+    [InlineData(1, 4, 4)]
+    public void HitsScoreRunsUpToTheWin(int level, int unlocked, int levelLock)
     {
+        PlayerPrefs.SetInt("levelLock", unlocked);
         Level(level);
         Scenes.resumeaftrout.levelstart();
         Scenes.bat.SendMessage("OnCollisionEnter", new Collision(Scenes.pitch.AddComponent<Collider>()));
@@ -217,7 +219,7 @@ public class GameTests
             Assert.InRange(Runs() - before, 2, 5);
         }
 
-        Assert.Equal(level + 1, PlayerPrefs.GetInt("levelLock"));
+        Assert.Equal(levelLock, PlayerPrefs.GetInt("levelLock"));
         Assert.Equal(0, Time.timeScale);
         Assert.True(Shows(win));
         Assert.True(hits == null || Shows(hits.youwin));
